@@ -49,7 +49,7 @@ namespace MUXService
         private string emailDstAddress;
         private bool emailUseSSL;
         private bool emailUseAuth;
-        private static string CONFIG_FILE_NAME = @"Zensaza\CTIMUX.config";
+        private static string CONFIG_FILE_NAME = Path.Combine("Zensaza", "CTIMUX.config");
 
         private string lastInfoMsg;
 
@@ -714,7 +714,7 @@ namespace MUXService
                 {
                     try
                     {
-                        i.BeginInvoke(this, new IMUXService.MUXInfoEventArgs(infoType, infoMsg, infoIcon), null, null);
+                        i.BeginInvoke(null, new IMUXService.MUXInfoEventArgs(infoType, infoMsg, infoIcon), null, null);
                     }
                     catch (Exception)
                     {

@@ -82,6 +82,11 @@ namespace MUXService
             finally { if (ok==false) base.Dispose(true); }
 		}
 
+        static void Main()
+        {
+            ServiceBase.Run(new MUXServiceWinService());
+        }
+
         public MUXServer MUX_Server
         {
             get { return muxServer; }
@@ -115,6 +120,12 @@ namespace MUXService
             }
         }
 
+		protected override void OnStop()
+		{
+			if (muxServer != null)
+				muxServer.Stop();
+		}
+
 		[SecurityPermission(SecurityAction.Demand, ControlAppDomain=true)]
 		protected static void OnThreadException(object sender, ThreadExceptionEventArgs threadExeptionEvent)
 		{
@@ -139,7 +150,7 @@ namespace MUXService
 			{
 				// Dumps go to an ErrorDumps folder under the program's base directory, which is
 				// created on first use.
-				dumpDirectory = string.Format(@"{0}ErrorDumps\", AppDomain.CurrentDomain.BaseDirectory);
+				dumpDirectory = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "ErrorDumps") + Path.DirectorySeparatorChar;
 				// Names are timestamped to the second, for example 2024-03-05-14-07-09, so two
 				// failures in the same second share a name and FileMode.Create overwrites the
 				// earlier pair.
@@ -219,6 +230,14 @@ namespace MUXService
 			else
 			{
 				base.Dispose(false);
+			}
+		}
+		private void ReleaseResources()
+		{
+			if (muxServer != null)
+			{
+				muxServer.Dispose();
+				muxServer = null;
 			}
 		}
 		#endregion

@@ -863,6 +863,17 @@ namespace MUXService
             [DebuggerNonUserCode()]
             public bool LogTransport
             {
+                get
+                {
+                    try
+                    {
+                        return ((bool)(this[this.tableMUXSettings.LogTransportColumn]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("The value for column 'LogTransport' in table 'MUXSettings' is DBNull.", e);
+                    }
+                }
                 set
                 {
                     this[this.tableMUXSettings.LogTransportColumn] = value;
@@ -872,6 +883,17 @@ namespace MUXService
             [DebuggerNonUserCode()]
             public bool LogProcessing
             {
+                get
+                {
+                    try
+                    {
+                        return ((bool)(this[this.tableMUXSettings.LogProcessingColumn]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("The value for column 'LogProcessing' in table 'MUXSettings' is DBNull.", e);
+                    }
+                }
                 set
                 {
                     this[this.tableMUXSettings.LogProcessingColumn] = value;
@@ -881,6 +903,17 @@ namespace MUXService
             [DebuggerNonUserCode()]
             public int ListenPort
             {
+                get
+                {
+                    try
+                    {
+                        return ((int)(this[this.tableMUXSettings.ListenPortColumn]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("The value for column 'ListenPort' in table 'MUXSettings' is DBNull.", e);
+                    }
+                }
                 set
                 {
                     this[this.tableMUXSettings.ListenPortColumn] = value;
@@ -890,6 +923,17 @@ namespace MUXService
             [DebuggerNonUserCode()]
             public bool LogSocket
             {
+                get
+                {
+                    try
+                    {
+                        return ((bool)(this[this.tableMUXSettings.LogSocketColumn]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("The value for column 'LogSocket' in table 'MUXSettings' is DBNull.", e);
+                    }
+                }
                 set
                 {
                     this[this.tableMUXSettings.LogSocketColumn] = value;
@@ -899,6 +943,17 @@ namespace MUXService
             [DebuggerNonUserCode()]
             public bool LogError
             {
+                get
+                {
+                    try
+                    {
+                        return ((bool)(this[this.tableMUXSettings.LogErrorColumn]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("The value for column 'LogError' in table 'MUXSettings' is DBNull.", e);
+                    }
+                }
                 set
                 {
                     this[this.tableMUXSettings.LogErrorColumn] = value;
@@ -948,6 +1003,17 @@ namespace MUXService
             [DebuggerNonUserCode()]
             public int EmailServerPort
             {
+                get
+                {
+                    try
+                    {
+                        return ((int)(this[this.tableMUXSettings.EmailServerPortColumn]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("The value for column 'EmailServerPort' in table 'MUXSettings' is DBNull.", e);
+                    }
+                }
                 set
                 {
                     this[this.tableMUXSettings.EmailServerPortColumn] = value;
@@ -1037,6 +1103,17 @@ namespace MUXService
             [DebuggerNonUserCode()]
             public bool EmailUseSSL
             {
+                get
+                {
+                    try
+                    {
+                        return ((bool)(this[this.tableMUXSettings.EmailUseSSLColumn]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("The value for column 'EmailUseSSL' in table 'MUXSettings' is DBNull.", e);
+                    }
+                }
                 set
                 {
                     this[this.tableMUXSettings.EmailUseSSLColumn] = value;
@@ -1046,6 +1123,17 @@ namespace MUXService
             [DebuggerNonUserCode()]
             public bool EmailUseAuth
             {
+                get
+                {
+                    try
+                    {
+                        return ((bool)(this[this.tableMUXSettings.EmailUseAuthColumn]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("The value for column 'EmailUseAuth' in table 'MUXSettings' is DBNull.", e);
+                    }
+                }
                 set
                 {
                     this[this.tableMUXSettings.EmailUseAuthColumn] = value;
@@ -1055,6 +1143,17 @@ namespace MUXService
             [DebuggerNonUserCode()]
             public int FailoverTimeout
             {
+                get
+                {
+                    try
+                    {
+                        return ((int)(this[this.tableMUXSettings.FailoverTimeoutColumn]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("The value for column 'FailoverTimeout' in table 'MUXSettings' is DBNull.", e);
+                    }
+                }
                 set
                 {
                     this[this.tableMUXSettings.FailoverTimeoutColumn] = value;
@@ -1064,6 +1163,17 @@ namespace MUXService
             [DebuggerNonUserCode()]
             public int CTILinkPort
             {
+                get
+                {
+                    try
+                    {
+                        return ((int)(this[this.tableMUXSettings.CTILinkPortColumn]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("The value for column 'CTILinkPort' in table 'MUXSettings' is DBNull.", e);
+                    }
+                }
                 set
                 {
                     this[this.tableMUXSettings.CTILinkPortColumn] = value;
@@ -1073,6 +1183,17 @@ namespace MUXService
             [DebuggerNonUserCode()]
             public int CTILinkPort2
             {
+                get
+                {
+                    try
+                    {
+                        return ((int)(this[this.tableMUXSettings.CTILinkPort2Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("The value for column 'CTILinkPort2' in table 'MUXSettings' is DBNull.", e);
+                    }
+                }
                 set
                 {
                     this[this.tableMUXSettings.CTILinkPort2Column] = value;

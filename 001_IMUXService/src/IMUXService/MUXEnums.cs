@@ -50,4 +50,20 @@ namespace IMUXService
 		CONNSTATE_DISCONNECTED,
 		CONNSTATE_INITIALIZING
 	}
+
+	/// <summary>
+	/// Info types as FormMUXGUI.OnMUxInfo reads them: 1 is a status for the tray, 2 an error box.
+	/// </summary>
+	public enum MUXInfoEventType
+	{
+		DISCONNECTION = 1
+	}
+
+	/// <summary>
+	/// Tray icons 0 to 5 as FormMUXGUI.OnMUxInfo picks them.
+	/// </summary>
+	public enum MUXInfoEventIcon
+	{
+		ERROR = 0
+	}
 }
