@@ -181,7 +181,7 @@ namespace MUXGUI
                     int LicType = 0; 
                     // The result is checked before anything is written, and the expired cases
                     // return so their key is never stored.
-                    if (licResultX.ret == false)
+                    if (licResultX.IsValid == false)
                     {
                         textBoxLicenceDetails.Text = "Invalid License";
                         return;
@@ -216,7 +216,7 @@ namespace MUXGUI
                     LNET.WriteLicense(sLicKey);
                     if (this.LicenseStateEvent != null)
                     {
-                        this.LicenseStateEvent(this, new LicenseEventArgs(LicenseState.LicenseLoaded, 0));
+                        this.LicenseStateEvent(this, new LicenseEventArgs(LicenseState.LICENSECHANGED, 0));
                     }
                     // After a trial key is written, verifying again reloads LicDescription from
                     // the stored key for display.

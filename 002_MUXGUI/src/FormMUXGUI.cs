@@ -44,7 +44,7 @@ namespace MUXGUI
         /// <summary>
         /// Specifies the currrent connection type
         /// </summary>
-        IMUXService.ConnectionType connType = IMUXService.ConnectionType.TCP;
+        IMUXService.ConnectionType connType = IMUXService.ConnectionType.CONNTYPE_TCPIP;
         /// <summary>
         /// Specifies if the form shall close or not
         /// </summary>
@@ -173,7 +173,7 @@ namespace MUXGUI
 
                     // Assigned explicitly after the radio changes, so the final value does not
                     // depend on which handler ran last.
-                    connType = IMUXService.ConnectionType.USB;
+                    connType = IMUXService.ConnectionType.CONNTYPE_USB;
                     Properties.Settings.Default.UseUsb = true;
 
                 }
@@ -232,7 +232,7 @@ namespace MUXGUI
 
                     // Same reason as the USB branch: set after the radio events so TCP is the
                     // final value.
-                    connType = IMUXService.ConnectionType.TCP;
+                    connType = IMUXService.ConnectionType.CONNTYPE_TCPIP;
                     Properties.Settings.Default.UseUsb = false;
 
                 }
@@ -434,7 +434,7 @@ namespace MUXGUI
             Properties.Settings.Default.LogProcesing = checkEditProcesingLayer.Checked;
             Properties.Settings.Default.LogTransport = checkEditTransportLayer.Checked;
             // Derived from connType, not from the radio controls.
-            Properties.Settings.Default.UseUsb = connType == IMUXService.ConnectionType.USB;
+            Properties.Settings.Default.UseUsb = connType == IMUXService.ConnectionType.CONNTYPE_USB;
             Properties.Settings.Default.FailoverTimeout = textEditFailoverTimeout.Text;
             Properties.Settings.Default.CTILinkPassword = textEditCTILinkPassword.Text;
             Properties.Settings.Default.CTILinkPassword2 = textEditCTILinkPassword2.Text;
@@ -461,10 +461,10 @@ namespace MUXGUI
             string cs = null;
             switch (connType)
             {
-                case IMUXService.ConnectionType.USB:
+                case IMUXService.ConnectionType.CONNTYPE_USB:
                     cs = "USB:PC";
                     break;
-                case IMUXService.ConnectionType.TCP:
+                case IMUXService.ConnectionType.CONNTYPE_TCPIP:
                     // The text is passed as typed; the validators only check that the fields are
                     // not empty and that the port is a number.
                     cs = String.Format("{0}:{1}", this.textEditTCPIP.Text, this.textEditTCPPort.Text);
@@ -483,10 +483,10 @@ namespace MUXGUI
             string cs = null;
             switch (connType)
             {
-                case IMUXService.ConnectionType.USB:
+                case IMUXService.ConnectionType.CONNTYPE_USB:
                     cs = "USB:PC";
                     break;
-                case IMUXService.ConnectionType.TCP:
+                case IMUXService.ConnectionType.CONNTYPE_TCPIP:
                     cs = String.Format("{0}:{1}", this.textEditTCPIP2.Text, this.textEditTCPPort2.Text);
                     break;
             }
@@ -744,7 +744,7 @@ namespace MUXGUI
         /// </summary>
         private void radioButtonTCP_Click(object sender, EventArgs e)
         {
-            connType = IMUXService.ConnectionType.TCP;
+            connType = IMUXService.ConnectionType.CONNTYPE_TCPIP;
             textEditTCPIP.Enabled = true;
             textEditTCPPort.Enabled = true;
             textEditTCPPortCTILink.Enabled = true;
@@ -765,7 +765,7 @@ namespace MUXGUI
         {
             // Sets TCP even when the button is being unchecked. Handlers that run later, or the
             // explicit assignments in LoadConfig, decide the final value.
-            connType = IMUXService.ConnectionType.TCP;
+            connType = IMUXService.ConnectionType.CONNTYPE_TCPIP;
             textEditTCPIP.Enabled = this.radioButtonTCP.Checked;
             textEditTCPPort.Enabled = this.radioButtonTCP.Checked;
             textEditTCPPortCTILink.Enabled = this.radioButtonTCP.Checked;
@@ -787,7 +787,7 @@ namespace MUXGUI
 
             // Sets USB and disables the TCP fields even when USB is being unchecked. Callers that
             // switch back set connType afterwards.
-            connType = IMUXService.ConnectionType.USB;
+            connType = IMUXService.ConnectionType.CONNTYPE_USB;
             textEditTCPIP.Enabled = false;
             textEditTCPPort.Enabled = false;
             textEditTCPPortCTILink.Enabled = false;

@@ -3,7 +3,8 @@
  * PBX (a device). It holds one TCP link to the master PBX, or to the failover when the master
  * can't be reached, and reports each change of that link through the status and e-mail
  * listeners that the service sets. It multiplexes nothing: it serves no clients on the listen
- * port, does not use the CTI link ports, passwords or log flags, and has no USB device.
+ * port, does not use the CTI link ports, passwords, failover timeout or log flags, and has no
+ * USB device.
  * Built by 003_MUXService/MUXService.csproj into the service's output as libMUXDLL.so.
  */
 #include <arpa/inet.h>
@@ -21,6 +22,8 @@ typedef void (*EmailCallback)(int infoType, const char *infoMsg, int infoIcon, c
 
 /* infoType 1 is a status; icons are the tray icons 0 to 5 of the GUI. */
 enum { INFO_STATUS = 1, ICON_ERROR = 0, ICON_CONNECTED = 3, ICON_STOPPED = 5 };
+/* Seconds to wait for a PBX that does not answer, so that a start never hangs. */
+enum { CONNECT_TIMEOUT = 5 };
 
 static InfoCallback info_listener;
 static void *info_param;
@@ -29,7 +32,7 @@ static void *email_param;
 
 static pthread_mutex_t link_lock = PTHREAD_MUTEX_INITIALIZER;
 static char master_ip[64], failover_ip[64];
-static int master_port, failover_port, failover_timeout;
+static int master_port, failover_port;
 static int link_fd = -1;
 /* Raised on every close, so a reader knows whether its link was closed on purpose. */
 static unsigned link_generation;
@@ -48,19 +51,18 @@ static void report(const char *state, const char *pbx, int icon)
         email_listener(INFO_STATUS, state, icon, pbx, email_param);
 }
 
-static void keep_settings(const char *ip, int port, const char *ip2, int port2, int timeout)
+static void keep_settings(const char *ip, int port, const char *ip2, int port2)
 {
     snprintf(master_ip, sizeof master_ip, "%s", ip ? ip : "");
     snprintf(failover_ip, sizeof failover_ip, "%s", ip2 ? ip2 : "");
     master_port = port;
     failover_port = port2;
-    failover_timeout = timeout;
 }
 
 static int connect_to(const char *ip, int port)
 {
     struct sockaddr_in addr;
-    struct timeval timeout = { failover_timeout, 0 };
+    struct timeval timeout = { CONNECT_TIMEOUT, 0 };
     int fd;
 
     memset(&addr, 0, sizeof addr);
@@ -71,9 +73,7 @@ static int connect_to(const char *ip, int port)
     fd = socket(AF_INET, SOCK_STREAM, 0);
     if (fd < 0)
         return -1;
-    /* The failover timeout, in seconds, bounds the wait for the master. */
-    if (failover_timeout > 0)
-        setsockopt(fd, SOL_SOCKET, SO_SNDTIMEO, &timeout, sizeof timeout);
+    setsockopt(fd, SOL_SOCKET, SO_SNDTIMEO, &timeout, sizeof timeout);
     if (connect(fd, (struct sockaddr *)&addr, sizeof addr) != 0) {
         close(fd);
         return -1;
@@ -170,7 +170,7 @@ int Init(int useUSB, const char *pbxIPAddr, int pbxPort, const char *pbxIPAddrFa
          const char *ctiLinkPasswordFailover, int listenPort, int processingLog, int transportLog,
          int errorLog, int socketLog)
 {
-    keep_settings(pbxIPAddr, pbxPort, pbxIPAddrFailover, pbxPortFailover, failoverTimeout);
+    keep_settings(pbxIPAddr, pbxPort, pbxIPAddrFailover, pbxPortFailover);
     return open_link(useUSB, "Connected");
 }
 
@@ -179,7 +179,7 @@ int Start(int useUSB, const char *pbxIPAddr, int pbxPort, const char *pbxIPAddrF
           const char *ctiLinkPasswordFailover, int listenPort, int processingLog, int transportLog,
           int errorLog, int socketLog)
 {
-    keep_settings(pbxIPAddr, pbxPort, pbxIPAddrFailover, pbxPortFailover, failoverTimeout);
+    keep_settings(pbxIPAddr, pbxPort, pbxIPAddrFailover, pbxPortFailover);
     return open_link(useUSB, "Connected");
 }
 
