@@ -491,6 +491,13 @@ namespace TelnetClient
         {
             if (bUseGUI)
             {
+                // The connect callback and replies sent from the receive poll log from pool
+                // threads; the text box is written on its own thread only.
+                if (this.InvokeRequired)
+                {
+                    this.BeginInvoke(new Action<string>(LogText), text);
+                    return;
+                }
                 richTextBoxLog.AppendText(text);
                 richTextBoxLog.SelectionStart = richTextBoxLog.Text.Length;
                 richTextBoxLog.ScrollToCaret();

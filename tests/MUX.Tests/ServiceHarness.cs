@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using IMUXService;
 using MUXService;
@@ -109,6 +110,9 @@ namespace MUX.Tests
                 UseShellExecute = false
             });
             Wait.Until(() => Pbx.Accepted > accepted);
+            // mono-service catches SIGTERM only after OnStart has returned.
+            Wait.Until(() => (Convert.ToUInt64(File.ReadAllLines("/proc/" + process.Id + "/status")
+                .First(line => line.StartsWith("SigCgt:")).Substring(7).Trim(), 16) & (1UL << 14)) != 0);
         }
 
         /// <summary>

@@ -164,17 +164,18 @@ namespace MUX.Tests
             {
                 service.Start();
                 FakePbx pbx = service.Pbx;
+                Func<int> sent = () => service.EmailLog.Split(new[] { "Email send success" }, StringSplitOptions.None).Length - 1;
                 Action reject = () =>
                 {
-                    int accepted = pbx.Accepted, mails = service.Smtp.Mails.Length;
+                    int accepted = pbx.Accepted, mails = sent();
                     pbx.Send("Rejected");
-                    Assert.True(Wait.Until(() => pbx.Accepted == accepted + 1 && service.Smtp.Mails.Length == mails + 1));
+                    Assert.True(Wait.Until(() => pbx.Accepted == accepted + 1 && sent() == mails + 1));
                 };
                 Assert.True(Wait.Until(() => pbx.Accepted == 1));
                 reject();
                 reject();
                 pbx.CloseLinks();
-                Assert.True(Wait.Until(() => service.Smtp.Mails.Length == 3));
+                Assert.True(Wait.Until(() => sent() == 3));
                 service.Proxy.StartMUX();
                 reject();
                 reject();
@@ -204,7 +205,7 @@ namespace MUX.Tests
                     ServiceHarness.WriteConfig(service.Folder, master, "127.0.0.1:" + failover.Port, service.Smtp.Port);
                     service.Start();
                     Assert.True(service.Proxy.IsMUXStarted());
-                    Assert.Equal(1, failover.Accepted);
+                    Assert.True(Wait.Until(() => failover.Accepted == 1));
                 }
             }
         }

@@ -68,6 +68,10 @@ namespace MUX.Tests
                 form.Show();
                 RichTextBox log = Control<RichTextBox>(form, "richTextBoxLog");
 
+                string text = Connect(form, "port", "300");
+                Assert.Contains("connection to: 127.0.0.1:port failed", text);
+                Assert.Contains("Cannot connected to: 127.0.0.1:port", text);
+
                 // Refused: the attempt ends at once and the receive poll finds the link closed.
                 TcpListener closed = new TcpListener(IPAddress.Loopback, 0);
                 closed.Start();
@@ -84,14 +88,11 @@ namespace MUX.Tests
                 for (int i = 0; i < 4; i++)
                     new Socket(AddressFamily.InterNetwork, SocketType.Stream, ProtocolType.Tcp).BeginConnect(IPAddress.Loopback, fullPort, null, null);
                 System.Threading.Thread.Sleep(200);
-                string text = Connect(form, fullPort.ToString(), "300");
+                text = Connect(form, fullPort.ToString(), "300");
                 Assert.Contains("connection to: 127.0.0.1:" + fullPort + " timed out", text);
                 Assert.Contains("Cannot connected to: 127.0.0.1:" + fullPort, text);
-                full.Close();
 
-                text = Connect(form, "port", "300");
-                Assert.Contains("connection to: 127.0.0.1:port failed", text);
-                Assert.Contains("Cannot connected to: 127.0.0.1:port", text);
+                full.Close();
             }
         }
 
