@@ -187,7 +187,7 @@ namespace DevExpress.XtraEditors
 
     /// <summary>
     /// A text box whose value is EditValue. With a RegEx mask, text that does not match the
-    /// expression in full is refused when the editor is left; ErrorText shows beside it.
+    /// expression in full is refused when the enabled editor is left; ErrorText shows beside it.
     /// </summary>
     public class TextEdit : TextBox
     {
@@ -223,7 +223,7 @@ namespace DevExpress.XtraEditors
         protected override void OnValidating(CancelEventArgs e)
         {
             base.OnValidating(e);
-            if (!e.Cancel && Properties.Mask.MaskType == MaskType.RegEx
+            if (!e.Cancel && Enabled && Properties.Mask.MaskType == MaskType.RegEx
                 && !Regex.IsMatch(Text, "^(?:" + Properties.Mask.EditMask + ")$"))
             {
                 ErrorText = "The value does not match the mask.";
