@@ -4,6 +4,7 @@ using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Runtime.InteropServices;
 using IMUXService;
 using MUXService;
 
@@ -89,6 +90,9 @@ namespace MUX.Tests
         public readonly string Folder = Wait.TempFolder();
         private Process process;
 
+        [DllImport("libc")]
+        private static extern int kill(int pid, int signal);
+
         public ServiceProcess()
         {
             ServiceHarness.WriteConfig(Folder, "127.0.0.1:" + Pbx.Port, ":", Smtp.Port);
@@ -120,7 +124,7 @@ namespace MUX.Tests
         /// </summary>
         public bool Stop()
         {
-            Process.Start("kill", process.Id.ToString()).WaitForExit();
+            kill(process.Id, 15);
             return process.WaitForExit(15000);
         }
 
