@@ -13,7 +13,7 @@ namespace MUX.Tests
     /// </summary>
     public sealed class GuiHarness : IDisposable
     {
-        public readonly IMUXServer Server;
+        public readonly ProgramChannel Channel;
         public readonly FormMUXGUI Form;
         private readonly SynchronizationContext previousContext = SynchronizationContext.Current;
 
@@ -24,10 +24,15 @@ namespace MUX.Tests
             SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
             DevExpress.UserSkins.OfficeSkins.Register();
             DevExpress.UserSkins.BonusSkins.Register();
-            Server = Subscriber.OpenMain();
-            Form = new FormMUXGUI(Server);
+            Channel = new ProgramChannel();
+            Form = new FormMUXGUI(Channel.Server);
             Form.Show();
             Application.DoEvents();
+        }
+
+        public IMUXServer Server
+        {
+            get { return Channel.Server; }
         }
 
         public T Control<T>(string name) where T : Control
@@ -57,7 +62,7 @@ namespace MUX.Tests
             if (!Form.IsDisposed)
                 MenuItem("exitToolStripMenuItem").PerformClick();
             Field<System.Timers.Timer>("serverStatusTimer").Stop();
-            Subscriber.UnRegisterRemotingChannels();
+            Channel.Dispose();
             SynchronizationContext.SetSynchronizationContext(previousContext);
         }
     }

@@ -15,13 +15,6 @@ namespace MUX.Tests
 {
     public class GuiTests
     {
-        private static Dictionary<string, string> Parameters(IMUXServer server)
-        {
-            Dictionary<string, string> parameters = new Dictionary<string, string>();
-            server.GetConnectionParameters(ref parameters);
-            return parameters;
-        }
-
         [Fact]
         public void StartLoadsTheServiceSettingsSkinsAndTray()
         {
@@ -58,11 +51,12 @@ namespace MUX.Tests
         {
             using (ServiceProcess service = new ServiceProcess())
             {
-                IMUXServer server = Subscriber.OpenMain();
-                Dictionary<string, string> parameters = Parameters(server);
-                parameters["connection_string"] = "USB:PC";
-                server.SetConnectionParameters(parameters, false);
-                Subscriber.UnRegisterRemotingChannels();
+                using (ProgramChannel channel = new ProgramChannel())
+                {
+                    Dictionary<string, string> parameters = channel.Parameters();
+                    parameters["connection_string"] = "USB:PC";
+                    channel.Server.SetConnectionParameters(parameters, false);
+                }
 
                 using (GuiHarness gui = new GuiHarness())
                 {
@@ -116,12 +110,12 @@ namespace MUX.Tests
                     Assert.Equal("CTIMUX: The operation you selected will disconnect all the current clients. Do you want to continue?", dialogs.Shown.Single());
                 }
                 Assert.True(gui.Form.Visible);
-                Assert.Equal("33334", Parameters(gui.Server)["listen_port"]);
+                Assert.Equal("33334", gui.Channel.Parameters()["listen_port"]);
 
                 using (Dialogs dialogs = new Dialogs(DialogResult.Yes))
                     gui.Control<SimpleButton>("simpleButtonOK").PerformClick();
                 Assert.False(gui.Form.Visible);
-                Assert.Equal("40000", Parameters(gui.Server)["listen_port"]);
+                Assert.Equal("40000", gui.Channel.Parameters()["listen_port"]);
                 Assert.Equal("40000", GuiHarness.Setting("ListenPort"));
                 Assert.True(Wait.Until(() => service.Pbx.Closed == 1 && service.Pbx.Accepted == 2));
                 Assert.Contains("<ListenPort>40000</ListenPort>", File.ReadAllText(Path.Combine(service.Folder, "Zensaza", "CTIMUX.config")));

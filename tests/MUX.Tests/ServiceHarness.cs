@@ -6,79 +6,9 @@ using System.Linq;
 using System.Reflection;
 using System.Runtime.InteropServices;
 using IMUXService;
-using MUXService;
 
 namespace MUX.Tests
 {
-    /// <summary>
-    /// A MUXServer as the service runs it, in a working folder of its own whose config points at
-    /// a loopback PBX and a loopback SMTP server.
-    /// </summary>
-    public sealed class ServiceHarness : IDisposable
-    {
-        public const string Address = "tcp://localhost:50570/CTIMUXService";
-        public readonly FakePbx Pbx = new FakePbx();
-        public readonly FakeSmtp Smtp = new FakeSmtp();
-        public readonly string Folder = Wait.TempFolder();
-        private readonly string previousFolder = Environment.CurrentDirectory;
-        public MUXServer Server;
-
-        public ServiceHarness(string connectionString2 = ":")
-        {
-            Environment.CurrentDirectory = Folder;
-            WriteConfig(Folder, "127.0.0.1:" + Pbx.Port, connectionString2, Smtp.Port);
-        }
-
-        public static void WriteConfig(string folder, string connectionString, string connectionString2, int smtpPort)
-        {
-            Directory.CreateDirectory(Path.Combine(folder, "Zensaza"));
-            File.WriteAllText(Path.Combine(folder, "Zensaza", "CTIMUX.config"), string.Format(
-                "<MUXSettings xmlns=\"http://tempuri.org/MUXSettings.xsd\"><MUXSettings>" +
-                "<ConnectionString>{0}</ConnectionString><ConnectionString2>{1}</ConnectionString2>" +
-                "<EmailServerAddress>127.0.0.1</EmailServerAddress><EmailServerPort>{2}</EmailServerPort>" +
-                "<EmailUseAuth>false</EmailUseAuth></MUXSettings></MUXSettings>", connectionString, connectionString2, smtpPort));
-        }
-
-        public IMUXServer Proxy
-        {
-            get { return (IMUXServer)Activator.GetObject(typeof(IMUXServer), Address); }
-        }
-
-        public MUXServer Start()
-        {
-            Server = new MUXServer();
-            Server.Start();
-            return Server;
-        }
-
-        public void Stop()
-        {
-            if (Server != null)
-            {
-                Server.Stop();
-                Server.Dispose();
-                Server = null;
-            }
-        }
-
-        public string EmailLog
-        {
-            get
-            {
-                string log = Path.Combine(Folder, "MUXEmail.log");
-                return File.Exists(log) ? File.ReadAllText(log) : "";
-            }
-        }
-
-        public void Dispose()
-        {
-            Stop();
-            Pbx.Dispose();
-            Smtp.Dispose();
-            Environment.CurrentDirectory = previousFolder;
-        }
-    }
-
     /// <summary>
     /// The service as mono-service runs it, in a working folder of its own whose config points
     /// at a loopback PBX and a loopback SMTP server.
@@ -93,29 +23,51 @@ namespace MUX.Tests
         [DllImport("libc")]
         private static extern int kill(int pid, int signal);
 
-        public ServiceProcess()
+        public ServiceProcess(bool start = true)
         {
-            ServiceHarness.WriteConfig(Folder, "127.0.0.1:" + Pbx.Port, ":", Smtp.Port);
-            Start();
+            WriteConfig("<ConnectionString>127.0.0.1:" + Pbx.Port + "</ConnectionString><ConnectionString2>:</ConnectionString2>");
+            if (start)
+                Start();
         }
 
-        public bool HasExited { get { return process.HasExited; } }
+        public string ConfigFile
+        {
+            get { return Path.Combine(Folder, "Zensaza", "CTIMUX.config"); }
+        }
+
+        public string EmailLog
+        {
+            get
+            {
+                string log = Path.Combine(Folder, "MUXEmail.log");
+                return File.Exists(log) ? File.ReadAllText(log) : "";
+            }
+        }
 
         /// <summary>
-        /// Starts the service and waits until its engine has opened the link to the PBX.
+        /// Writes the config with the given fields and the loopback SMTP server.
+        /// </summary>
+        public void WriteConfig(string fields)
+        {
+            Directory.CreateDirectory(Path.GetDirectoryName(ConfigFile));
+            File.WriteAllText(ConfigFile, "<MUXSettings xmlns=\"http://tempuri.org/MUXSettings.xsd\"><MUXSettings>" + fields +
+                "<EmailServerAddress>127.0.0.1</EmailServerAddress><EmailServerPort>" + Smtp.Port + "</EmailServerPort>" +
+                "<EmailUseAuth>false</EmailUseAuth></MUXSettings></MUXSettings>");
+        }
+
+        /// <summary>
+        /// Starts the service and waits until OnStart has returned: mono-service catches SIGTERM
+        /// only from then on.
         /// </summary>
         public void Start()
         {
-            int accepted = Pbx.Accepted;
             string exe = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "MUXService.exe");
             process = Process.Start(new ProcessStartInfo("mono-service", string.Format("-l:service.lock --no-daemon \"{0}\"", exe))
             {
                 WorkingDirectory = Folder,
                 UseShellExecute = false
             });
-            Wait.Until(() => Pbx.Accepted > accepted);
-            // mono-service catches SIGTERM only after OnStart has returned.
-            Wait.Until(() => (Convert.ToUInt64(File.ReadAllLines("/proc/" + process.Id + "/status")
+            Wait.Until(() => process.HasExited || (Convert.ToUInt64(File.ReadAllLines("/proc/" + process.Id + "/status")
                 .First(line => line.StartsWith("SigCgt:")).Substring(7).Trim(), 16) & (1UL << 14)) != 0);
         }
 
@@ -138,24 +90,38 @@ namespace MUX.Tests
     }
 
     /// <summary>
-    /// Joins this process to the service the way MUXGUI's Program does, and keeps what the
-    /// service reports to it.
+    /// The remoting proxy to the service, through MUXGUI's Program and its own channel.
     /// </summary>
-    public sealed class Subscriber : IMUXHandler
+    public sealed class ProgramChannel : IDisposable
     {
         private static readonly Type Program = typeof(MUXGUI.FormMUXGUI).Assembly.GetType("MUXGUI.Program");
-        private readonly List<string> messages = new List<string>();
+        public readonly IMUXServer Server;
 
-        public static IMUXServer OpenMain()
+        public ProgramChannel()
         {
             Program.GetMethod("OpenMain", BindingFlags.Static | BindingFlags.NonPublic).Invoke(null, null);
-            return Wait.Field<IMUXServer>(Program, "remote_server");
+            Server = Wait.Field<IMUXServer>(Program, "remote_server");
         }
 
-        public static void UnRegisterRemotingChannels()
+        public Dictionary<string, string> Parameters()
+        {
+            Dictionary<string, string> parameters = new Dictionary<string, string>();
+            Server.GetConnectionParameters(ref parameters);
+            return parameters;
+        }
+
+        public void Dispose()
         {
             Program.GetMethod("UnRegisterRemotingChannels", BindingFlags.Static | BindingFlags.NonPublic).Invoke(null, null);
         }
+    }
+
+    /// <summary>
+    /// A MUXInfoEvent subscriber that keeps what the service reports to it.
+    /// </summary>
+    public sealed class Subscriber : IMUXHandler
+    {
+        private readonly List<string> messages = new List<string>();
 
         public Subscriber(IMUXServer server)
         {

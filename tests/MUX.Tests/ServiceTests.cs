@@ -5,7 +5,6 @@ using System.IO;
 using System.Linq;
 using System.Net;
 using System.Net.Sockets;
-using System.Runtime.Remoting;
 using IMUXService;
 using MUXService;
 using Xunit;
@@ -20,13 +19,6 @@ namespace MUX.Tests
             "listen_port", "log_transport", "log_procesing", "email_mailserveraddr", "email_mailserverport",
             "email_username", "email_password", "email_srcaddress", "email_dstaddress", "email_usessl", "email_useauth" };
 
-        private static Dictionary<string, string> Parameters(IMUXServer server)
-        {
-            Dictionary<string, string> parameters = new Dictionary<string, string>();
-            server.GetConnectionParameters(ref parameters);
-            return parameters;
-        }
-
         private static int ClosedPort()
         {
             TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
@@ -36,25 +28,30 @@ namespace MUX.Tests
             return port;
         }
 
+        private static int MailsSent(ServiceProcess service)
+        {
+            return service.EmailLog.Split(new[] { "Email send success" }, StringSplitOptions.None).Length - 1;
+        }
+
         [Fact]
         public void StartPublishesTheServerAndConnectsTheEngine()
         {
-            using (ServiceHarness service = new ServiceHarness())
+            using (ServiceProcess service = new ServiceProcess())
+            using (ProgramChannel channel = new ProgramChannel())
             {
-                service.Start();
                 Assert.True(Wait.Until(() => service.Pbx.Accepted == 1));
-                Assert.True(service.Proxy.IsMUXStarted());
+                Assert.True(channel.Server.IsMUXStarted());
             }
         }
 
         [Fact]
         public void RemoteSettingsAreSavedRestartTheEngineAndLoadAtTheNextStart()
         {
-            using (ServiceHarness service = new ServiceHarness())
+            using (ServiceProcess service = new ServiceProcess())
+            using (ProgramChannel channel = new ProgramChannel())
             using (FakePbx other = new FakePbx())
             {
-                service.Start();
-                Dictionary<string, string> parameters = Parameters(service.Proxy);
+                Dictionary<string, string> parameters = channel.Parameters();
                 Assert.Empty(GuiKeys.Except(parameters.Keys));
                 Assert.Equal("127.0.0.1:" + service.Pbx.Port, parameters["connection_string"]);
 
@@ -62,14 +59,14 @@ namespace MUX.Tests
                 parameters["listen_port"] = "40000";
                 parameters["ctilink_port"] = "40001";
                 parameters["ctilink_port2"] = "40002";
-                service.Proxy.SetConnectionParameters(parameters, true);
+                channel.Server.SetConnectionParameters(parameters, true);
                 Assert.True(Wait.Until(() => service.Pbx.Closed == 1 && other.Accepted == 1));
-                Assert.Contains("<ListenPort>40000</ListenPort>", File.ReadAllText(Path.Combine("Zensaza", "CTIMUX.config")));
+                Assert.Contains("<ListenPort>40000</ListenPort>", File.ReadAllText(service.ConfigFile));
 
-                service.Stop();
+                Assert.True(service.Stop());
                 service.Start();
                 Assert.True(Wait.Until(() => other.Accepted == 2));
-                parameters = Parameters(service.Proxy);
+                parameters = channel.Parameters();
                 Assert.Equal("127.0.0.1:" + other.Port, parameters["connection_string"]);
                 Assert.Equal("40000", parameters["listen_port"]);
             }
@@ -78,29 +75,29 @@ namespace MUX.Tests
         [Fact]
         public void RemoteControlStopsStartsResetsAndExits()
         {
-            using (ServiceHarness service = new ServiceHarness())
+            using (ServiceProcess service = new ServiceProcess())
+            using (ProgramChannel channel = new ProgramChannel())
             {
-                service.Start();
-                IMUXServer proxy = service.Proxy;
+                IMUXServer server = channel.Server;
                 FakePbx pbx = service.Pbx;
                 Assert.True(Wait.Until(() => pbx.Accepted == 1));
 
-                proxy.StopMUX();
-                Assert.False(proxy.IsMUXStarted());
+                server.StopMUX();
+                Assert.False(server.IsMUXStarted());
                 Assert.True(Wait.Until(() => pbx.Closed == 1));
 
-                Assert.True(proxy.StartMUX());
+                Assert.True(server.StartMUX());
                 Assert.True(Wait.Until(() => pbx.Accepted == 2));
 
-                Assert.True(proxy.ResetCTILinkMUX());
+                Assert.True(server.ResetCTILinkMUX());
                 Assert.True(Wait.Until(() => pbx.Closed == 2 && pbx.Accepted == 3));
 
-                proxy.SetLicense(LicenseState.LICENSECHANGED);
+                server.SetLicense(LicenseState.LICENSECHANGED);
                 Assert.True(Wait.Until(() => pbx.Closed == 3 && pbx.Accepted == 4));
-                Assert.True(proxy.IsMUXStarted());
+                Assert.True(server.IsMUXStarted());
 
-                proxy.ExitMUX();
-                Assert.False(proxy.IsMUXStarted());
+                server.ExitMUX();
+                Assert.False(server.IsMUXStarted());
                 Assert.True(Wait.Until(() => pbx.Closed == 4));
             }
         }
@@ -109,46 +106,38 @@ namespace MUX.Tests
         public void EngineStatusReachesEverySubscriberInAnotherProcess()
         {
             using (ServiceProcess service = new ServiceProcess())
+            using (ProgramChannel channel = new ProgramChannel())
             {
-                IMUXServer server = Subscriber.OpenMain();
-                try
-                {
-                    Subscriber[] subscribers = { new Subscriber(server), new Subscriber(server) };
-                    server.StopMUX();
-                    server.StartMUX();
-                    foreach (Subscriber subscriber in subscribers)
-                        Assert.True(Wait.Until(() => subscriber.Messages.Contains("PBX, Master STATE: Stopped")
-                            && subscriber.Messages.Contains("PBX, Master STATE: Connected")), string.Join("|", subscriber.Messages));
-                }
-                finally
-                {
-                    Subscriber.UnRegisterRemotingChannels();
-                }
+                Subscriber[] subscribers = { new Subscriber(channel.Server), new Subscriber(channel.Server) };
+                channel.Server.StopMUX();
+                channel.Server.StartMUX();
+                foreach (Subscriber subscriber in subscribers)
+                    Assert.True(Wait.Until(() => subscriber.Messages.Contains("PBX, Master STATE: Stopped")
+                        && subscriber.Messages.Contains("PBX, Master STATE: Connected")), string.Join("|", subscriber.Messages));
             }
         }
 
         [Fact]
         public void LostStoppedAndRejectedLinksSendMailAndRejectedResetsTheLink()
         {
-            using (ServiceHarness service = new ServiceHarness())
+            using (ServiceProcess service = new ServiceProcess())
+            using (ProgramChannel channel = new ProgramChannel())
             {
-                service.Start();
                 FakePbx pbx = service.Pbx;
                 Assert.True(Wait.Until(() => pbx.Accepted == 1));
 
                 pbx.CloseLinks();
-                Assert.True(Wait.Until(() => service.Smtp.Mails.Length == 1));
+                Assert.True(Wait.Until(() => MailsSent(service) == 1));
                 Assert.Contains("Subject: CTIMUX - connection lost", service.Smtp.Mails[0]);
-                Assert.True(Wait.Until(() => service.EmailLog.Contains("[CTIMUX - connection lost] Email send success")));
+                Assert.Contains("[CTIMUX - connection lost] Email send success", service.EmailLog);
 
-                service.Proxy.StartMUX();
+                channel.Server.StartMUX();
                 pbx.Send("Rejected");
-                Assert.True(Wait.Until(() => service.Smtp.Mails.Length == 2 && pbx.Accepted == 3));
+                Assert.True(Wait.Until(() => MailsSent(service) == 2 && pbx.Accepted == 3));
                 Assert.Contains("Subject: CTIMUX - connection rejected", service.Smtp.Mails[1]);
-                Assert.True(Wait.Until(() => service.EmailLog.Contains("[CTIMUX - connection rejected] Email send success")));
 
-                service.Proxy.StopMUX();
-                Assert.True(Wait.Until(() => service.Smtp.Mails.Length == 3));
+                channel.Server.StopMUX();
+                Assert.True(Wait.Until(() => MailsSent(service) == 3));
                 Assert.Contains("Subject: CTIMUX - stopped", service.Smtp.Mails[2]);
             }
         }
@@ -156,27 +145,25 @@ namespace MUX.Tests
         [Fact]
         public void ThirdRejectedInARowEndsTelnetClientAndALostLinkStartsTheCountAgain()
         {
-            string folder = Wait.TempFolder();
-            string telnetClient = Path.Combine(folder, "TelnetClient");
+            string telnetClient = Path.Combine(Wait.TempFolder(), "TelnetClient");
             File.Copy("/bin/sleep", telnetClient);
-            using (ServiceHarness service = new ServiceHarness())
+            using (ServiceProcess service = new ServiceProcess())
+            using (ProgramChannel channel = new ProgramChannel())
             using (Process client = Process.Start(telnetClient, "60"))
             {
-                service.Start();
                 FakePbx pbx = service.Pbx;
-                Func<int> sent = () => service.EmailLog.Split(new[] { "Email send success" }, StringSplitOptions.None).Length - 1;
                 Action reject = () =>
                 {
-                    int accepted = pbx.Accepted, mails = sent();
+                    int accepted = pbx.Accepted, mails = MailsSent(service);
                     pbx.Send("Rejected");
-                    Assert.True(Wait.Until(() => pbx.Accepted == accepted + 1 && sent() == mails + 1));
+                    Assert.True(Wait.Until(() => pbx.Accepted == accepted + 1 && MailsSent(service) == mails + 1));
                 };
                 Assert.True(Wait.Until(() => pbx.Accepted == 1));
                 reject();
                 reject();
                 pbx.CloseLinks();
-                Assert.True(Wait.Until(() => sent() == 3));
-                service.Proxy.StartMUX();
+                Assert.True(Wait.Until(() => MailsSent(service) == 3));
+                channel.Server.StartMUX();
                 reject();
                 reject();
                 Assert.False(client.HasExited);
@@ -188,24 +175,16 @@ namespace MUX.Tests
         [Fact]
         public void FailoverIsTakenOnlyWhenItHasAnAddress()
         {
-            string master = "127.0.0.1:" + ClosedPort();
-            using (FakePbx failover = new FakePbx())
+            string master = "<ConnectionString>127.0.0.1:" + ClosedPort() + "</ConnectionString>";
+            foreach (string failover in new[] { ":", "0.0.0.0:0", null })
             {
-                foreach (string connectionString2 in new[] { ":", "0.0.0.0:0" })
+                using (ServiceProcess service = new ServiceProcess(false))
+                using (ProgramChannel channel = new ProgramChannel())
                 {
-                    using (ServiceHarness service = new ServiceHarness(connectionString2))
-                    {
-                        ServiceHarness.WriteConfig(service.Folder, master, connectionString2, service.Smtp.Port);
-                        service.Start();
-                        Assert.False(service.Proxy.IsMUXStarted());
-                    }
-                }
-                using (ServiceHarness service = new ServiceHarness())
-                {
-                    ServiceHarness.WriteConfig(service.Folder, master, "127.0.0.1:" + failover.Port, service.Smtp.Port);
+                    service.WriteConfig(master + "<ConnectionString2>" + (failover ?? "127.0.0.1:" + service.Pbx.Port) + "</ConnectionString2>");
                     service.Start();
-                    Assert.True(service.Proxy.IsMUXStarted());
-                    Assert.True(Wait.Until(() => failover.Accepted == 1));
+                    Assert.Equal(failover == null, channel.Server.IsMUXStarted());
+                    Assert.Equal(failover == null ? 1 : 0, service.Pbx.Accepted);
                 }
             }
         }
@@ -213,22 +192,20 @@ namespace MUX.Tests
         [Fact]
         public void ConfigWithMissingFieldsTakesTheDefaults()
         {
-            using (ServiceHarness service = new ServiceHarness())
+            using (ServiceProcess service = new ServiceProcess(false))
+            using (ProgramChannel channel = new ProgramChannel())
             {
-                File.WriteAllText(Path.Combine("Zensaza", "CTIMUX.config"),
-                    "<MUXSettings xmlns=\"http://tempuri.org/MUXSettings.xsd\"><MUXSettings><ConnectionString>127.0.0.1:1</ConnectionString></MUXSettings></MUXSettings>");
-                using (MUXServer server = new MUXServer())
-                {
-                    Dictionary<string, string> parameters = Parameters(server);
-                    Assert.Equal("127.0.0.1:1", parameters["connection_string"]);
-                    Assert.Equal(":", parameters["connection_string2"]);
-                    Assert.Equal("33334", parameters["listen_port"]);
-                    Assert.Equal("5", parameters["failover_timeout"]);
-                    Assert.Equal("1234", parameters["ctilink_password2"]);
-                    Assert.Equal("25", parameters["email_mailserverport"]);
-                    Assert.Equal("True", parameters["email_useauth"]);
-                    Assert.Equal("False", parameters["log_transport"]);
-                }
+                service.WriteConfig("<ConnectionString>127.0.0.1:" + service.Pbx.Port + "</ConnectionString>");
+                service.Start();
+                Dictionary<string, string> parameters = channel.Parameters();
+                Assert.Equal("127.0.0.1:" + service.Pbx.Port, parameters["connection_string"]);
+                Assert.Equal(":", parameters["connection_string2"]);
+                Assert.Equal("33334", parameters["listen_port"]);
+                Assert.Equal("5", parameters["failover_timeout"]);
+                Assert.Equal("1234", parameters["ctilink_password2"]);
+                Assert.Equal("username", parameters["email_username"]);
+                Assert.Equal("False", parameters["log_transport"]);
+                Assert.Equal("False", parameters["email_usessl"]);
             }
         }
 
@@ -238,12 +215,11 @@ namespace MUX.Tests
             using (ServiceProcess service = new ServiceProcess())
             {
                 Assert.Equal(1, service.Pbx.Accepted);
-                string config = Path.Combine(service.Folder, "Zensaza", "CTIMUX.config");
-                File.Delete(config);
+                File.Delete(service.ConfigFile);
 
                 Assert.True(service.Stop());
                 Assert.True(Wait.Until(() => service.Pbx.Closed == 1));
-                Assert.Contains("127.0.0.1:" + service.Pbx.Port, File.ReadAllText(config));
+                Assert.Contains("127.0.0.1:" + service.Pbx.Port, File.ReadAllText(service.ConfigFile));
             }
         }
 
@@ -257,7 +233,6 @@ namespace MUX.Tests
             taken.Start();
             try
             {
-                using (ServiceHarness service = new ServiceHarness())
                 using (MUXServiceWinService winService = new MUXServiceWinService())
                 {
                     Exception failure = Assert.ThrowsAny<Exception>(() => winService.DebugStart(new string[0]));
