@@ -117,7 +117,7 @@ namespace DevExpress.XtraEditors.Repository
 
     public class RepositoryItemTextEdit : RepositoryItem
     {
-        private readonly TextBox textBox;
+        protected readonly TextBox textBox;
 
         internal RepositoryItemTextEdit(TextBox textBox) : base(textBox)
         {
@@ -139,9 +139,7 @@ namespace DevExpress.XtraEditors.Repository
 
     public class RepositoryItemMemoEdit : RepositoryItemTextEdit
     {
-        private readonly TextBox textBox;
-
-        internal RepositoryItemMemoEdit(TextBox textBox) : base(textBox) { this.textBox = textBox; }
+        internal RepositoryItemMemoEdit(TextBox textBox) : base(textBox) { }
 
         public ScrollBars ScrollBars { get { return textBox.ScrollBars; } set { textBox.ScrollBars = value; } }
     }
@@ -196,7 +194,12 @@ namespace DevExpress.XtraEditors
         public TextEdit()
         {
             SetStyle(ControlStyles.SupportsTransparentBackColor, true);
-            Properties = new RepositoryItemTextEdit(this);
+            Properties = CreateProperties();
+        }
+
+        protected virtual RepositoryItemTextEdit CreateProperties()
+        {
+            return new RepositoryItemTextEdit(this);
         }
 
         public RepositoryItemTextEdit Properties { get; private set; }
@@ -237,10 +240,17 @@ namespace DevExpress.XtraEditors
         public MemoEdit()
         {
             Multiline = true;
-            Properties = new RepositoryItemMemoEdit(this);
         }
 
-        public new RepositoryItemMemoEdit Properties { get; private set; }
+        protected override RepositoryItemTextEdit CreateProperties()
+        {
+            return new RepositoryItemMemoEdit(this);
+        }
+
+        public new RepositoryItemMemoEdit Properties
+        {
+            get { return (RepositoryItemMemoEdit)base.Properties; }
+        }
     }
 
     public class CheckEdit : CheckBox
