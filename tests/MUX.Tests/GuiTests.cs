@@ -279,11 +279,7 @@ namespace MUX.Tests
                 Assert.Equal("Test connection: Test message sent successfully.", send(smtp.Port.ToString()));
                 Assert.Contains("Subject: Test e-mail settings", smtp.Mails.Single());
 
-                TcpListener closed = new TcpListener(IPAddress.Loopback, 0);
-                closed.Start();
-                int closedPort = ((IPEndPoint)closed.LocalEndpoint).Port;
-                closed.Stop();
-                Assert.Equal("Test connection: Test message sent failed.", send(closedPort.ToString()));
+                Assert.Equal("Test connection: Test message sent failed.", send(Wait.ClosedPort().ToString()));
 
                 // After 20 s the button comes back; Mono's mail client neither times out nor
                 // cancels a send that the server never answers, so no box comes until it closes.

@@ -175,6 +175,18 @@ namespace MUX.Tests
             return (T)field.GetValue(target is Type ? null : target);
         }
 
+        /// <summary>
+        /// A loopback port that nothing listens on.
+        /// </summary>
+        public static int ClosedPort()
+        {
+            TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
+            listener.Start();
+            int port = ((IPEndPoint)listener.LocalEndpoint).Port;
+            listener.Stop();
+            return port;
+        }
+
         public static string TempFolder()
         {
             string folder = Path.Combine(Path.GetTempPath(), "mux-tests-" + Guid.NewGuid().ToString("N"));

@@ -19,15 +19,6 @@ namespace MUX.Tests
             "listen_port", "log_transport", "log_procesing", "email_mailserveraddr", "email_mailserverport",
             "email_username", "email_password", "email_srcaddress", "email_dstaddress", "email_usessl", "email_useauth" };
 
-        private static int ClosedPort()
-        {
-            TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
-            listener.Start();
-            int port = ((IPEndPoint)listener.LocalEndpoint).Port;
-            listener.Stop();
-            return port;
-        }
-
         private static int MailsSent(ServiceProcess service)
         {
             return service.EmailLog.Split(new[] { "Email send success" }, StringSplitOptions.None).Length - 1;
@@ -175,7 +166,7 @@ namespace MUX.Tests
         [Fact]
         public void FailoverIsTakenOnlyWhenItHasAnAddress()
         {
-            string master = "<ConnectionString>127.0.0.1:" + ClosedPort() + "</ConnectionString>";
+            string master = "<ConnectionString>127.0.0.1:" + Wait.ClosedPort() + "</ConnectionString>";
             foreach (string failover in new[] { ":", "0.0.0.0:0", null })
             {
                 using (ServiceProcess service = new ServiceProcess(false))

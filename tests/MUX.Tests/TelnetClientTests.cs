@@ -73,11 +73,7 @@ namespace MUX.Tests
                 Assert.Contains("Cannot connected to: 127.0.0.1:port", text);
 
                 // Refused: the attempt ends at once and the receive poll finds the link closed.
-                TcpListener closed = new TcpListener(IPAddress.Loopback, 0);
-                closed.Start();
-                int closedPort = ((IPEndPoint)closed.LocalEndpoint).Port;
-                closed.Stop();
-                Connect(form, closedPort.ToString(), "2000");
+                Connect(form, Wait.ClosedPort().ToString(), "2000");
                 Assert.True(Wait.Until(() => log.Text.Contains("error receive: connection closed")));
 
                 // Timed out: a listener whose queue is full lets the attempt hang.
