@@ -806,6 +806,9 @@ namespace MUXGUI
         /// <param name="e"></param>
         private void FormMUXGUI_FormClosed(object sender, FormClosedEventArgs e)
         {
+            // Mono's NotifyIcon(IContainer) does not add the icon to components, so the form's
+            // Dispose misses it, and its finalizer would run after the display is gone.
+            notifyIconMUX.Dispose();
         }
 
         /// <summary>

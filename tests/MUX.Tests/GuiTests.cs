@@ -146,8 +146,12 @@ namespace MUX.Tests
                 Assert.False(gui.Form.Visible);
                 Assert.False(gui.Form.IsDisposed);
 
+                NotifyIcon tray = gui.Field<NotifyIcon>("notifyIconMUX");
+                bool trayReleased = false;
+                tray.Disposed += delegate { trayReleased = true; };
                 gui.MenuItem("exitToolStripMenuItem").PerformClick();
                 Assert.True(gui.Form.IsDisposed);
+                Assert.True(trayReleased);
             }
         }
 
