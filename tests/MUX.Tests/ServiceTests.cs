@@ -123,6 +123,7 @@ namespace MUX.Tests
                 Assert.Contains("[CTIMUX - connection lost] Email send success", service.EmailLog);
 
                 channel.Server.StartMUX();
+                Assert.True(Wait.Until(() => pbx.Accepted == 2));
                 pbx.Send("Rejected");
                 Assert.True(Wait.Until(() => MailsSent(service) == 2 && pbx.Accepted == 3));
                 Assert.Contains("Subject: CTIMUX - connection rejected", service.Smtp.Mails[1]);
@@ -155,6 +156,7 @@ namespace MUX.Tests
                 pbx.CloseLinks();
                 Assert.True(Wait.Until(() => MailsSent(service) == 3));
                 channel.Server.StartMUX();
+                Assert.True(Wait.Until(() => pbx.Accepted == 4));
                 reject();
                 reject();
                 Assert.False(client.HasExited);
