@@ -55,6 +55,7 @@ namespace MUXService
 
         private SmtpClient emailClient;
         private System.Timers.Timer emailStatusTimer;
+        private object emailLock = new object();
 
         private int nRejectCount;
 
@@ -106,8 +107,9 @@ namespace MUXService
             {
                 LoadConfig();
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                Debug.Print("Can't load {0}, the defaults are used: {1}", CONFIG_FILE_NAME, ex.Message);
             }
         }
 
@@ -253,6 +255,9 @@ namespace MUXService
             prop = new Hashtable();
 
             prop["port"] = 50570;
+            // Full type filtering is what lets subscribers hand in their event delegates, so
+            // the channel takes requests from this machine only, as the GUI's channel does.
+            prop["rejectRemoteRequests"] = true;
             chan = new TcpChannel(prop, clt, srv);
             ChannelServices.RegisterChannel(chan, false);
         }
@@ -714,7 +719,13 @@ namespace MUXService
                 {
                     try
                     {
-                        i.BeginInvoke(null, new IMUXService.MUXInfoEventArgs(infoType, infoMsg, infoIcon), null, null);
+                        // A subscriber that has gone away fails only in EndInvoke, and is removed there.
+                        IMUXService.MUXInfoEventHandler subscriber = i;
+                        i.BeginInvoke(null, new IMUXService.MUXInfoEventArgs(infoType, infoMsg, infoIcon), delegate(IAsyncResult result)
+                        {
+                            try { subscriber.EndInvoke(result); }
+                            catch (Exception) { muxinfoevent = (IMUXService.MUXInfoEventHandler)Delegate.Remove(muxinfoevent, subscriber); }
+                        }, null);
                     }
                     catch (Exception)
                     {
@@ -834,11 +845,14 @@ namespace MUXService
             SmtpException ex = null;
             Exception genEx = null;
 
+            Monitor.Enter(emailLock);
             try
             {
                 message = new MailMessage(from, to, subject, body);
                 
-                if (emailClient == null)
+                // The status timer runs while a send is pending; a client that is still sending
+                // refuses another send, so this one gets a client of its own.
+                if (emailClient == null || emailStatusTimer.Enabled)
                 {
                     Debug.Print("Begin send email");
                     emailClient = new SmtpClient();
@@ -858,6 +872,10 @@ namespace MUXService
                 {
                     System.Net.NetworkCredential myCreds = new System.Net.NetworkCredential(emailUsername, emailPassword);
                     emailClient.Credentials = myCreds;
+                }
+                else
+                {
+                    emailClient.Credentials = null;
                 }
 
                 emailClient.Timeout = 15000;
@@ -902,6 +920,10 @@ namespace MUXService
 
                 Debug.Print("Can't send email because: {0}", genargs);
             }
+            finally
+            {
+                Monitor.Exit(emailLock);
+            }
         }
 
         private void emailClient_SendCompleted(object sender, AsyncCompletedEventArgs e)
@@ -936,16 +958,19 @@ namespace MUXService
 
         private void OnFireEmailStatusTimer(object source, ElapsedEventArgs e)
         {
-            if (emailClient != null)
+            lock (emailLock)
             {
-                emailClient.SendAsyncCancel();
+                if (emailClient != null)
+                {
+                    emailClient.SendAsyncCancel();
 
-                emailClient.SendCompleted -= new SendCompletedEventHandler(emailClient_SendCompleted);
+                    emailClient.SendCompleted -= new SendCompletedEventHandler(emailClient_SendCompleted);
 
-                if(emailClient is IDisposable)
-                ((IDisposable)emailClient).Dispose();
+                    if(emailClient is IDisposable)
+                    ((IDisposable)emailClient).Dispose();
                        
-                emailClient = null;
+                    emailClient = null;
+                }
             }
         }
 

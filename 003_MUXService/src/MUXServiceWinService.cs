@@ -190,6 +190,12 @@ namespace MUXService
 				// raise a second unhandled exception.
 				Debug.Print("Mini Dump exception: {0}", ex.Message);
 			}
+			finally
+			{
+				if (stmwrtLog != null) stmwrtLog.Close();
+				if (filestrmLog != null) filestrmLog.Close();
+				if (filestrm != null) filestrm.Close();
+			}
 		}
 
 		#region Component Designer generated code
@@ -206,7 +212,7 @@ namespace MUXService
 			CanStop = true;
 			CanPauseAndContinue = true;
 			AutoLog = true;
-			ServiceName = "MUXServiceWinService";
+			ServiceName = "Zensaza CTIMUX";
         }
 		#endregion
 		#region Clean up any resources being used.

@@ -32,6 +32,8 @@ namespace MUX.Tests
             {
                 Assert.True(Wait.Until(() => service.Pbx.Accepted == 1));
                 Assert.True(channel.Server.IsMUXStarted());
+                // The remoting port listens on 127.0.0.1 only.
+                Assert.Contains("0100007F:C58A 00000000:0000 0A", File.ReadAllText("/proc/net/tcp"));
             }
         }
 
