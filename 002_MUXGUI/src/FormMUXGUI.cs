@@ -510,9 +510,6 @@ namespace MUXGUI
             this.textEditCTILinkPassword2.Text = Properties.Settings.Default.CTILinkPassword2;
             this.checkEditProcesingLayer.Checked = Properties.Settings.Default.LogProcesing;
             this.checkEditTransportLayer.Checked = Properties.Settings.Default.LogTransport;
-            // UseUsb is cleared right before the test, so the TCP branch is the one that runs
-            // here.
-            Properties.Settings.Default.UseUsb = false;
             if (Properties.Settings.Default.UseUsb)
             {
                 this.radioButtonTCP.Checked = false;
@@ -587,13 +584,20 @@ namespace MUXGUI
         {
             if (remote_server != null)
             {
-                if (remote_server.StartMUX())
+                try
                 {
-                    this.startToolStripMenuItem.Enabled = false;
+                    if (remote_server.StartMUX())
+                    {
+                        this.startToolStripMenuItem.Enabled = false;
+                    }
+                    else
+                    {
+                        this.startToolStripMenuItem.Enabled = true;
+                    }
                 }
-                else
+                catch
                 {
-                    this.startToolStripMenuItem.Enabled = true;
+                    DevExpress.XtraEditors.XtraMessageBox.Show("CTIMUX Service is not started.", "Error", MessageBoxButtons.OK, MessageBoxIcon.Error, MessageBoxDefaultButton.Button2);
                 }
             }
             else
@@ -611,15 +615,22 @@ namespace MUXGUI
         {
             if (remote_server != null)
             {
-                if (remote_server.IsMUXStarted())
+                try
                 {
-                    System.Windows.Forms.DialogResult dr = DevExpress.XtraEditors.XtraMessageBox.Show("The operation you selected will disconnect all the current clients. Do you want to continue?", "CTIMUX", MessageBoxButtons.YesNo, MessageBoxIcon.Warning, MessageBoxDefaultButton.Button2);
-                    if (dr == DialogResult.No)
+                    if (remote_server.IsMUXStarted())
                     {
-                        return;
+                        System.Windows.Forms.DialogResult dr = DevExpress.XtraEditors.XtraMessageBox.Show("The operation you selected will disconnect all the current clients. Do you want to continue?", "CTIMUX", MessageBoxButtons.YesNo, MessageBoxIcon.Warning, MessageBoxDefaultButton.Button2);
+                        if (dr == DialogResult.No)
+                        {
+                            return;
+                        }
                     }
+                    remote_server.StopMUX();
                 }
-                remote_server.StopMUX();
+                catch
+                {
+                    DevExpress.XtraEditors.XtraMessageBox.Show("CTIMUX Service is not started.", "Error", MessageBoxButtons.OK, MessageBoxIcon.Error, MessageBoxDefaultButton.Button2);
+                }
             }
             else
             {
@@ -1139,10 +1150,14 @@ namespace MUXGUI
                 emailClient.UseDefaultCredentials = false;
                 emailClient.EnableSsl = this.useSSL;
                 // Without authentication, credentials left from an earlier test on the same client
-                // stay set.
+                // are cleared.
                 if (this.useAuth)
                 {
                     emailClient.Credentials = new NetworkCredential(textEditEmailUsername.Text, textEditEmailPassword.Text);
+                }
+                else
+                {
+                    emailClient.Credentials = null;
                 }
                 // 15000 ms is the client's own timeout, shorter than the 20-second timer below.
                 emailClient.Timeout = 15000;
@@ -1157,7 +1172,11 @@ namespace MUXGUI
                 // Stop and then Start restarts the 20-second countdown for this send.
                 emailStatusTimer.Stop();
                 emailStatusTimer.Start();
+                // Removed first so that repeated tests leave one handler, which runs on this
+                // form's thread.
+                emailStatusTimer.Elapsed -= new System.Timers.ElapsedEventHandler(OnFireEmailStatusTimer);
                 emailStatusTimer.Elapsed += new System.Timers.ElapsedEventHandler(OnFireEmailStatusTimer);
+                emailStatusTimer.SynchronizingObject = this;
                 emailStatusTimer.Interval = 20000;
 
             }
@@ -1172,7 +1191,7 @@ namespace MUXGUI
         }
 
         /// <summary>
-        /// Runs on a thread-pool thread when the 20-second timer elapses. It re-enables the button
+        /// Runs on the form's thread when the 20-second timer elapses. It re-enables the button
         /// and cancels any pending send, which completes as Cancelled.
         /// </summary>
         private void OnFireEmailStatusTimer(object source, System.Timers.ElapsedEventArgs e)

@@ -67,6 +67,12 @@ namespace MUX.Tests
                     ip.Text = "";
                     Assert.True(gui.Form.ValidateChildren(ValidationConstraints.None));
                     Assert.Equal("", ip.ErrorText);
+
+                    gui.Control<SimpleButton>("simpleButtonCancel").PerformClick();
+                    Assert.True(gui.Field<RadioButton>("radioButtonUSB").Checked);
+                    using (new Dialogs(DialogResult.Yes))
+                        gui.Control<SimpleButton>("simpleButtonOK").PerformClick();
+                    Assert.Equal("USB:PC", gui.Channel.Parameters()["connection_string"]);
                 }
             }
         }
@@ -133,6 +139,13 @@ namespace MUX.Tests
                     Assert.Equal("Error: CTIMUX Service is not started.", dialogs.Shown.Single());
                 }
                 Assert.True(gui.Form.Visible);
+
+                using (Dialogs dialogs = new Dialogs(DialogResult.OK))
+                {
+                    gui.MenuItem("stopToolStripMenuItem").PerformClick();
+                    gui.MenuItem("startToolStripMenuItem").PerformClick();
+                    Assert.Equal(new[] { "Error: CTIMUX Service is not started.", "Error: CTIMUX Service is not started." }, dialogs.Shown);
+                }
 
                 TextEdit listenPort = gui.Control<TextEdit>("textEditListenPort");
                 listenPort.Text = "1";
@@ -231,7 +244,7 @@ namespace MUX.Tests
         public void ProgramGoesOnWhenTheServiceNamedCannotBeRestarted()
         {
             string exe = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "MUXGUI.exe");
-            using (Process program = Process.Start(new ProcessStartInfo("mono", "\"" + exe + "\" MUXServiceWinService") { UseShellExecute = false }))
+            using (Process program = Process.Start(new ProcessStartInfo("mono", "\"" + exe + "\" \"Zensaza CTIMUX\"") { UseShellExecute = false }))
             {
                 Assert.False(program.WaitForExit(5000));
                 program.Kill();
@@ -290,12 +303,15 @@ namespace MUX.Tests
                 TcpListener silent = new TcpListener(IPAddress.Loopback, 0);
                 silent.Start();
                 gui.Control<TextEdit>("textEditEmailServerPort").Text = ((IPEndPoint)silent.LocalEndpoint).Port.ToString();
+                int formThread = System.Threading.Thread.CurrentThread.ManagedThreadId, buttonThread = 0;
+                test.EnabledChanged += delegate { buttonThread = System.Threading.Thread.CurrentThread.ManagedThreadId; };
                 using (Dialogs dialogs = new Dialogs(DialogResult.OK))
                 {
                     test.PerformClick();
                     Assert.False(test.Enabled);
                     Assert.Equal("Sending message...", test.Text);
                     Assert.True(Wait.Until(() => test.Enabled, 25000));
+                    Assert.Equal(formThread, buttonThread);
                     Assert.Equal("Test connection", test.Text);
                     Assert.Empty(dialogs.Shown);
                     silent.Stop();
