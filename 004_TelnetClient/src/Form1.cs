@@ -40,7 +40,7 @@ namespace TelnetClient
             timerReceive.Stop();
             timerReceive.Elapsed += new System.Timers.ElapsedEventHandler(timerReceive_Elapsed);
             // The poll interval is in milliseconds. Elapsed can fire again while a previous
-            // handler is still running.
+            // handler is still running; that poll is skipped.
             timerReceive.Interval = 500;
             timerExit.Elapsed += new System.Timers.ElapsedEventHandler(timerExit_Elapsed);
             timerExit.Interval = 60000;
@@ -85,8 +85,15 @@ namespace TelnetClient
             }
         }
         bool connectionClosed = false;
+        object receiveLock = new object();
         void timerReceive_Elapsed(object sender, ElapsedEventArgs e)
         {
+            // A poll that starts while another still runs is skipped, so only one reads the
+            // stream and changes client or bLogout at a time.
+            if (!Monitor.TryEnter(receiveLock))
+            {
+                return;
+            }
             try
             {
                 if (client != null)
@@ -215,7 +222,14 @@ namespace TelnetClient
                     }
                 }
             }
-            catch (Exception) { }
+            catch (Exception ex)
+            {
+                LogText(string.Format("\nerror receive: {0}\n", ex.Message));
+            }
+            finally
+            {
+                Monitor.Exit(receiveLock);
+            }
         }
 
         private bool bLogout = false;
@@ -327,16 +341,14 @@ namespace TelnetClient
                 // wait at once.
                 autoEvent.Reset();
                 LogText(string.Format("\ntrying to connect to: {0}:{1}\n", ip, port));
-                // A port that is not a number throws FormatException here, which the general catch
-                // logs.
+                // A port or timeout that is not a number throws FormatException here, before the
+                // attempt starts, which the general catch logs.
+                int nTimeout = Convert.ToInt32(timeout);
                 client.BeginConnect(ip, Convert.ToInt32(port),
                     new AsyncCallback(tcpConnectCallback), client);
-                int nTimeout = Convert.ToInt32(timeout);
                 // The callback sets the event whether or not the connect succeeded, so a signalled
-                // wait means the attempt finished, not that it worked. A failed attempt that still
-                // signals is caught later by the receive poll, which sees Connected false and
-                // closes the client. The wait is one millisecond longer than asked; the default
-                // "5000" waits up to 5001 ms.
+                // wait means the attempt finished, not that it worked; Connected tells which. The
+                // wait is one millisecond longer than asked; the default "5000" waits up to 5001 ms.
                 bool bConnected = autoEvent.WaitOne(1 + nTimeout);
 
                 if (!bConnected)
@@ -354,10 +366,17 @@ namespace TelnetClient
                         return false;
                     }
                 }
-                else
+                else if (client.Connected)
                 {
                     LogText(string.Format("\nconnected to: {0}:{1}\n", ip, port));
                     timerReceive.Start();
+                }
+                else
+                {
+                    LogText(string.Format("\nconnection to: {0}:{1} failed\n", ip, port));
+                    client.Close();
+                    this.client = null;
+                    return false;
                 }
                 return true;
             }
@@ -381,12 +400,13 @@ namespace TelnetClient
         }
 
         /// <summary>
-        /// Both branches signal the waiting ConnectToHost.
+        /// Every outcome signals the waiting ConnectToHost; EndConnect throws the attempt's error.
         /// </summary>
         void tcpConnectCallback(IAsyncResult ar)
         {
             try
             {
+                (ar.AsyncState as TcpClient).EndConnect(ar);
                 if ((ar.AsyncState as TcpClient).Connected)
                 {
                     autoEvent.Set();
@@ -408,10 +428,12 @@ namespace TelnetClient
                 {
                     LogText(string.Format("\n{0}\n", "client not connected"));
                 }
+                autoEvent.Set();
             }
             catch (Exception ex)
             {
                 LogText(string.Format("\nconnection to: ip:port failed. reason {0}\n", ex.Message));
+                autoEvent.Set();
             }
         }
 
@@ -475,6 +497,7 @@ namespace TelnetClient
                 {
                     client.Close();
                     timerReceive.Stop();
+                    timerExit.Stop();
                     this.client = null;
                     LogText(string.Format("\n{0}\n", "disconnected"));
                     return true;

@@ -54,7 +54,18 @@ namespace MUX.Tests
                 pbx.Send("PBX ready");
                 Assert.True(Wait.Until(() => log.Text.Contains("<---received: PBX ready")));
 
+                // The reply to a prompt is logged on the window's thread and the link stays.
+                int formThread = System.Threading.Thread.CurrentThread.ManagedThreadId, logThread = formThread;
+                log.TextChanged += delegate { if (System.Threading.Thread.CurrentThread.ManagedThreadId != formThread) logThread = 0; };
+                pbx.Send(" ");
+                Assert.True(Wait.Until(() => pbx.Received == "STATUS\r\n \r\n" && log.Text.Contains("--->sent:  ")));
+                Assert.Equal(formThread, logThread);
+
+                // A silent poll starts the exit timer, which Disconnect stops.
+                System.Timers.Timer exit = Wait.Field<System.Timers.Timer>(form, "timerExit");
+                Assert.True(Wait.Until(() => exit.Enabled));
                 Control<Button>(form, "buttonDisconnect").PerformClick();
+                Assert.False(exit.Enabled);
                 Assert.Contains("disconnected", log.Text);
                 Assert.True(Wait.Until(() => pbx.Closed == 1));
             }
@@ -72,9 +83,11 @@ namespace MUX.Tests
                 Assert.Contains("connection to: 127.0.0.1:port failed", text);
                 Assert.Contains("Cannot connected to: 127.0.0.1:port", text);
 
-                // Refused: the attempt ends at once and the receive poll finds the link closed.
-                Connect(form, Wait.ClosedPort().ToString(), "2000");
-                Assert.True(Wait.Until(() => log.Text.Contains("error receive: connection closed")));
+                // Refused: the attempt ends at once and is reported as failed.
+                int closedPort = Wait.ClosedPort();
+                text = Connect(form, closedPort.ToString(), "2000");
+                Assert.Contains("connection to: 127.0.0.1:" + closedPort + " failed", text);
+                Assert.Contains("Cannot connected to: 127.0.0.1:" + closedPort, text);
 
                 // Timed out: a listener whose queue is full lets the attempt hang.
                 Socket full = new Socket(AddressFamily.InterNetwork, SocketType.Stream, ProtocolType.Tcp);
