@@ -5,7 +5,7 @@
  * listeners that the service sets. It multiplexes nothing: it serves no clients on the listen
  * port, does not use the CTI link ports, passwords, failover timeout or log flags, and has no
  * USB device.
- * Built by 003_MUXService/MUXService.csproj into the service's output as libMUXDLL.so.
+ * Built by MUXService/MUXService.csproj into the service's output as libMUXDLL.so.
  */
 #include <arpa/inet.h>
 #include <netinet/in.h>
