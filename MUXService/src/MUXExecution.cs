@@ -127,9 +127,6 @@ namespace MUXService
 
         public void CloseExecution()
         {
-            object[] args;
-            Exception exp = null;
-
             // This goes through the same path as native status messages, so handlers see the quit
             // notice before the link is closed.
             OnCallbackInfo(1, "CTIMUX Server Quiting...", 5, IntPtr.Zero);
@@ -141,9 +138,7 @@ namespace MUXService
             }
             catch (Exception ex)
             {
-                exp = ex;
-                args = new object[] { exp.Message };
-                Debug.Print("Can't close because: {0}", args);
+                Debug.Print("Can't close because: {0}", ex.Message);
             }
         }
 

@@ -18,7 +18,7 @@ namespace MUXService
         private Thread server_thread;
         
         private TcpChannel chan;
-        private ObjRef objrefSchedule;
+        private ObjRef serverObjRef;
 
         private IMUXService.PbxConnectionEventHandler pbxconnectionevent;
         private IMUXService.MUXInfoEventHandler muxinfoevent;
@@ -120,7 +120,7 @@ namespace MUXService
                 Directory.CreateDirectory("Zensaza");
             }
 
-            objrefSchedule = RemotingServices.Marshal(this, "CTIMUXService");
+            serverObjRef = RemotingServices.Marshal(this, "CTIMUXService");
 
             if (muxExecutor != null)
             {
@@ -174,10 +174,10 @@ namespace MUXService
 
             IsAlive = false;
 
-            if (objrefSchedule != null)
+            if (serverObjRef != null)
             {
                 RemotingServices.Disconnect(this);
-                objrefSchedule = null;
+                serverObjRef = null;
             }
 
             IsAlive = false;
@@ -195,9 +195,7 @@ namespace MUXService
 		{
 			get
 			{
-				IMUXService.PbxConnectionEventHandler result;
-				result = pbxconnectionevent;
-				return result;
+				return pbxconnectionevent;
 			}
 
 			set
@@ -212,9 +210,7 @@ namespace MUXService
         {
             get
             {
-                IMUXService.MUXInfoEventHandler result;
-                result = muxinfoevent;
-                return result;
+                return muxinfoevent;
             }
 
             set
@@ -227,8 +223,7 @@ namespace MUXService
         
 		public override object InitializeLifetimeService()
 		{
-			object result = null;
-			return result;
+			return null;
 		}
         
         public void UnregisterChannels()
@@ -413,8 +408,7 @@ namespace MUXService
         [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
         public virtual bool IsMUXStarted()
         {
-            bool res = IsAlive;
-            return res;
+            return IsAlive;
         }
 
         public virtual void LogEmailMUX(string info)
@@ -638,7 +632,7 @@ namespace MUXService
             }
         }
         
-        private void SaveConfig([System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)] bool saveDefault)
+        private void SaveConfig(bool saveDefault)
         {
             MUXSettings settings = null;            
             MUXSettings.MUXSettingsRow settingRow = null;
@@ -703,7 +697,7 @@ namespace MUXService
 		{
 
             int h;
-            IMUXService.MUXInfoEventHandler i;
+            IMUXService.MUXInfoEventHandler handler;
             Delegate[] arrayDelegates = null;
 
             if (muxinfoevent == null)
@@ -714,14 +708,14 @@ namespace MUXService
             arrayDelegates = muxinfoevent.GetInvocationList();
             for (h = 0; h < arrayDelegates.Length; h++)
             {
-                i = (IMUXService.MUXInfoEventHandler)arrayDelegates[h];
-                if (i != null)
+                handler = (IMUXService.MUXInfoEventHandler)arrayDelegates[h];
+                if (handler != null)
                 {
                     try
                     {
                         // A subscriber that has gone away fails only in EndInvoke, and is removed there.
-                        IMUXService.MUXInfoEventHandler subscriber = i;
-                        i.BeginInvoke(null, new IMUXService.MUXInfoEventArgs(infoType, infoMsg, infoIcon), delegate(IAsyncResult result)
+                        IMUXService.MUXInfoEventHandler subscriber = handler;
+                        handler.BeginInvoke(null, new IMUXService.MUXInfoEventArgs(infoType, infoMsg, infoIcon), delegate(IAsyncResult result)
                         {
                             try { subscriber.EndInvoke(result); }
                             catch (Exception) { muxinfoevent = (IMUXService.MUXInfoEventHandler)Delegate.Remove(muxinfoevent, subscriber); }
@@ -729,7 +723,7 @@ namespace MUXService
                     }
                     catch (Exception)
                     {
-                        muxinfoevent = (IMUXService.MUXInfoEventHandler)Delegate.Remove(muxinfoevent, i);
+                        muxinfoevent = (IMUXService.MUXInfoEventHandler)Delegate.Remove(muxinfoevent, handler);
                     }
                 }
 
@@ -839,11 +833,7 @@ namespace MUXService
         	        
         private void SendEmail(string from, string to, string subject, string body)
         {
-            bool usedefaultcred = true;
-
             MailMessage message = null;
-            SmtpException ex = null;
-            Exception genEx = null;
 
             Monitor.Enter(emailLock);
             try
@@ -868,10 +858,9 @@ namespace MUXService
                 emailClient.UseDefaultCredentials = false;
                 emailClient.EnableSsl = emailUseSSL;
 
-                if (emailUseAuth == usedefaultcred)
+                if (emailUseAuth)
                 {
-                    System.Net.NetworkCredential myCreds = new System.Net.NetworkCredential(emailUsername, emailPassword);
-                    emailClient.Credentials = myCreds;
+                    emailClient.Credentials = new System.Net.NetworkCredential(emailUsername, emailPassword);
                 }
                 else
                 {
@@ -904,21 +893,11 @@ namespace MUXService
             }
             catch (SmtpException smtpEx)
             {
-                ex = smtpEx;
-
-                object[] smtpargs = new object[1];
-                smtpargs[0] = ex.Message;
-
-                Debug.Print("Can't send email because: {0}", smtpargs);
+                Debug.Print("Can't send email because: {0}", smtpEx.Message);
             }
             catch (Exception generalEx)
             {
-                genEx = generalEx;
-
-                object[] genargs = new object[1];
-                genargs[0] = genEx.Message;
-
-                Debug.Print("Can't send email because: {0}", genargs);
+                Debug.Print("Can't send email because: {0}", generalEx.Message);
             }
             finally
             {
@@ -935,17 +914,12 @@ namespace MUXService
             {
                 if (e.Cancelled)
                 {
-                    object[] args = new object[1];
-                    args[0] = userToken;
-                    Debug.Print("[{0}] Send canceled.", args);
+                    Debug.Print("[{0}] Send canceled.", userToken);
                     LogEmailMUX(string.Format("***** [CTIMUX - {0}] Email send canceled: {1}\n",userToken,"Timeout"));
                 }
                 else if (e.Error != null)
                 {
-                    object[] args = new object[2];
-                    args[0] = userToken;
-                    args[1] = e.Error.ToString();
-                    Debug.Print("[{0}] {1}", args);
+                    Debug.Print("[{0}] {1}", userToken, e.Error.ToString());
                     LogEmailMUX(string.Format("***** [CTIMUX - {0}] Email send error: {1}\n", userToken, "Failure sending mail"));
                 }
                 else
@@ -966,15 +940,14 @@ namespace MUXService
 
                     emailClient.SendCompleted -= new SendCompletedEventHandler(emailClient_SendCompleted);
 
-                    if(emailClient is IDisposable)
-                    ((IDisposable)emailClient).Dispose();
+                    emailClient.Dispose();
                        
                     emailClient = null;
                 }
             }
         }
 
-        protected virtual void Dispose([System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)] bool disposing)
+        protected virtual void Dispose(bool disposing)
 		{
 			if (disposing)
 			{

@@ -74,9 +74,9 @@ namespace MUXService
                 // CatchException routes Windows Forms thread exceptions to OnThreadException
                 // instead of the default dialog, which a service cannot show.
                 Application.SetUnhandledExceptionMode(UnhandledExceptionMode.CatchException);
-                // Exceptions on other threads still reach SEX_UnhandledException, where the
+                // Exceptions on other threads still reach OnUnhandledException, where the
                 // runtime terminates the process after the handler returns.
-                AppDomain.CurrentDomain.UnhandledException += new UnhandledExceptionEventHandler(SEX_UnhandledException);
+                AppDomain.CurrentDomain.UnhandledException += new UnhandledExceptionEventHandler(OnUnhandledException);
                 ok = true;
             }
             finally { if (ok==false) base.Dispose(true); }
@@ -104,7 +104,6 @@ namespace MUXService
 		/// </summary>
         protected override void OnStart(string[] args)
 		{
-            System.Exception exception = null;
             try
             {
                 muxServer = new MUXServer();
@@ -112,11 +111,10 @@ namespace MUXService
             }
             catch (Exception ex)
             {
-                exception = ex;
-                miniDump(exception);
+                miniDump(ex);
                 // The exception is rethrown with only its message so the service control manager
                 // sees the start as failed; the original stack trace is kept only in the dump log.
-                throw new Exception(exception.Message);
+                throw new Exception(ex.Message);
             }
         }
 
@@ -131,7 +129,7 @@ namespace MUXService
 		{
 			miniDump(threadExeptionEvent.Exception);
 		}
-		protected static void SEX_UnhandledException(object sender, UnhandledExceptionEventArgs exceptionEvent)
+		protected static void OnUnhandledException(object sender, UnhandledExceptionEventArgs exceptionEvent)
 		{
 			miniDump((Exception)exceptionEvent.ExceptionObject);           
 		}
@@ -181,7 +179,7 @@ namespace MUXService
 				// The handlers are unhooked before exiting so a failure during shutdown does not
 				// re-enter miniDump and write another dump.
 				Application.ThreadException -= new ThreadExceptionEventHandler(OnThreadException);
-				AppDomain.CurrentDomain.UnhandledException -= new UnhandledExceptionEventHandler(SEX_UnhandledException);
+				AppDomain.CurrentDomain.UnhandledException -= new UnhandledExceptionEventHandler(OnUnhandledException);
 				Application.Exit();
    			}
 			catch (Exception ex)

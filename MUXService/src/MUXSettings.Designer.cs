@@ -29,9 +29,9 @@ namespace MUXService
             if ((IsBinarySerialized(info, context) == true))
             {
                 this.InitVars(false);
-                CollectionChangeEventHandler odelegate = new CollectionChangeEventHandler(this.SchemaChanged);
-                this.Tables.CollectionChanged += odelegate;
-                this.Relations.CollectionChanged += odelegate;
+                CollectionChangeEventHandler schemaChangedHandler = new CollectionChangeEventHandler(this.SchemaChanged);
+                this.Tables.CollectionChanged += schemaChangedHandler;
+                this.Relations.CollectionChanged += schemaChangedHandler;
             }
             else
             {
@@ -58,9 +58,9 @@ namespace MUXService
                     this.ReadXmlSchema(new XmlTextReader(new StringReader(strSchema)));
                 }
                 this.GetSerializationData(info, context);
-                CollectionChangeEventHandler odelegate = new CollectionChangeEventHandler(this.SchemaChanged);
-                this.Tables.CollectionChanged += odelegate;
-                this.Relations.CollectionChanged += odelegate;
+                CollectionChangeEventHandler schemaChangedHandler = new CollectionChangeEventHandler(this.SchemaChanged);
+                this.Tables.CollectionChanged += schemaChangedHandler;
+                this.Relations.CollectionChanged += schemaChangedHandler;
             }
         }
         [DebuggerNonUserCode]
@@ -68,9 +68,9 @@ namespace MUXService
         {
             this.BeginInit();
             this.InitClass();
-            CollectionChangeEventHandler odelegate = new CollectionChangeEventHandler(this.SchemaChanged);
-            this.Tables.CollectionChanged += odelegate;
-            this.Relations.CollectionChanged += odelegate;
+            CollectionChangeEventHandler schemaChangedHandler = new CollectionChangeEventHandler(this.SchemaChanged);
+            this.Tables.CollectionChanged += schemaChangedHandler;
+            this.Relations.CollectionChanged += schemaChangedHandler;
             this.EndInit();
         }
         [BrowsableAttribute(false)]
@@ -80,8 +80,7 @@ namespace MUXService
         {
             get
             {
-                MUXSettingsDataTable odelegate = this.tableMUXSettings;
-                return odelegate;
+                return this.tableMUXSettings;
             }
         }
         [BrowsableAttribute(true)]
@@ -91,8 +90,7 @@ namespace MUXService
         {
             get
             {
-                SchemaSerializationMode odelegate = this._schemaSerializationMode;
-                return odelegate;
+                return this._schemaSerializationMode;
             }
             set
             {
@@ -105,8 +103,7 @@ namespace MUXService
         {
             get
             {
-                DataTableCollection odelegate = base.Tables;
-                return odelegate;
+                return base.Tables;
             }
         }
         [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
@@ -115,8 +112,7 @@ namespace MUXService
         {
             get
             {
-                DataRelationCollection odelegate = base.Relations;
-                return odelegate;
+                return base.Relations;
             }
         }
         [DebuggerNonUserCode]
