@@ -436,7 +436,7 @@ namespace MUXService
 
                 if (muxSettings._MUXSettings.Rows.Count > 0)
                 {
-                    MUXSettings.MUXSettingsRow settingRow = (MUXSettings.MUXSettingsRow)muxSettings._MUXSettings[0];
+                    MUXSettings.MUXSettingsRow settingRow = muxSettings._MUXSettings[0];
 
                     if (!settingRow.IsConnectionStringNull())
                     {
