@@ -1007,7 +1007,7 @@ namespace MUXGUI
                 try
                 {
                     // The parsed value is discarded; the conversion is only a test.
-                    UInt16 v = Convert.ToUInt16(textEditTCPPort.Text);
+                    Convert.ToUInt16(textEditTCPPort.Text);
 
                 }
                 catch (FormatException)
@@ -1063,7 +1063,7 @@ namespace MUXGUI
             {
                 try
                 {
-                    UInt16 v = Convert.ToUInt16(textEditTCPPort2.Text);
+                    Convert.ToUInt16(textEditTCPPort2.Text);
 
                 }
                 catch (FormatException)
@@ -1101,7 +1101,7 @@ namespace MUXGUI
             {
                 try
                 {
-                    UInt16 v = Convert.ToUInt16(textEditListenPort.Text);
+                    Convert.ToUInt16(textEditListenPort.Text);
 
                 }
                 catch (FormatException)
@@ -1256,7 +1256,7 @@ namespace MUXGUI
             {
                 try
                 {
-                    UInt16 v = Convert.ToUInt16(textEditEmailServerPort.Text);
+                    Convert.ToUInt16(textEditEmailServerPort.Text);
 
                 }
                 catch (FormatException)
@@ -1331,7 +1331,7 @@ namespace MUXGUI
             {
                 try
                 {
-                    UInt16 v = Convert.ToUInt16(textEditFailoverTimeout.Text);
+                    Convert.ToUInt16(textEditFailoverTimeout.Text);
 
                 }
                 catch (FormatException)
@@ -1369,7 +1369,7 @@ namespace MUXGUI
             {
                 try
                 {
-                    UInt16 v = Convert.ToUInt16(textEditTCPPortCTILink.Text);
+                    Convert.ToUInt16(textEditTCPPortCTILink.Text);
 
                 }
                 catch (FormatException)
@@ -1407,7 +1407,7 @@ namespace MUXGUI
             {
                 try
                 {
-                    UInt16 v = Convert.ToUInt16(textEditTCPPortCTILink2.Text);
+                    Convert.ToUInt16(textEditTCPPortCTILink2.Text);
 
                 }
                 catch (FormatException)
