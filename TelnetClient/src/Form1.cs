@@ -69,15 +69,15 @@ namespace TelnetClient
             Application.Exit();
         }
 
-        private delegate void OnExecutionEvent(object p1, object p2);
-        void UpdateControl(object p1, object p2)
+        private delegate void OnExecutionEvent(object control, object text);
+        void UpdateControl(object control, object text)
         {
             // code to update the controls
-            LogText(string.Format("\n{0}\n", (p2 as string)));
+            LogText(string.Format("\n{0}\n", text));
             // This runs only in GUI mode. Unattended runs close on a rejection through the
             // "Rejected" branch of ProcessReceivedMessage. That branch still runs after this
             // close; Disconnect then finds no client and returns false.
-            if ((p2 as string).Contains("Rejected."))
+            if ((text as string).Contains("Rejected."))
             {
                 client.Close();
                 timerReceive.Stop();
